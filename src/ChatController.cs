@@ -61,13 +61,13 @@ public class ChatController : MonoBehaviour
     }
     public void ShowContinuesChat(string[] value)
     {
+        skipAllChatFlag = false;
         StartCoroutine(ShowingContinuesChat(value));
     }
     IEnumerator ShowingContinuesChat(string[] value)
     {
         for(int i =0; i < value.Length; i++)
         {
-            // Checked only before each message starts, so a skip takes effect at the next message.
             if(skipAllChatFlag)
             {
                 break;
@@ -80,6 +80,11 @@ public class ChatController : MonoBehaviour
             length *= typewritterEffect.m_characterInterval;
             length += TimeToStayOnChatWindow;
             yield return new WaitForSeconds(length);
+            // Waits while the window still shows, so that a late hide cannot fall on the next message.
+            while (typewritterEffect.gameObject.activeSelf)
+            {
+                yield return new WaitForSeconds(typewritterEffect.m_characterInterval);
+            }
         }
         // Cleared after the loop ends so the next sequence does not start already skipped.
         skipAllChatFlag = false;
@@ -97,8 +102,7 @@ public class ChatController : MonoBehaviour
     public void SkipCurrentChat()
     {
         typewritterEffect.currentTypeCompleted.RemoveAllListeners();
-        StopCoroutine("DisableObject");
-        StopCoroutine("ShowingContinuesChat");
+        StopAllCoroutines();
         typewritterEffect.gameObject.SetActive(false);
     }
 
@@ -106,8 +110,7 @@ public class ChatController : MonoBehaviour
     public void SkipContinuesChat()
     {
         typewritterEffect.currentTypeCompleted.RemoveAllListeners();
-        StopCoroutine("DisableObject");
-        StopCoroutine("ShowingContinuesChat");
+        StopAllCoroutines();
         typewritterEffect.gameObject.SetActive(false);
         skipAllChatFlag = true;
     }

@@ -56,10 +56,7 @@ namespace UnityEngine
             }
         }
 
-        // As in Unity, this stops only coroutines started by name: this project starts none so.
-        public void StopCoroutine(string methodName)
-        {
-        }
+        public void StopAllCoroutines() => routines.RemoveAll(routine => routine.owner == this);
 
         public static bool Advance(float seconds)
         {

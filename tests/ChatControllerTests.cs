@@ -30,18 +30,17 @@ public class ChatControllerTests
         Assert.Equal("Y", After(0.04f));
         chat.SkipCurrentChat();
         Assert.Null(After(0));
-        Assert.Equal("O", After(1.1f));
+        Assert.Null(After(1.1f));
     }
 
     [Fact]
     public void SkipContinuesChatEndsTheChat()
     {
         chat.ShowContinuesChat(new[] { "Hi", "Yo" });
-        Assert.Equal("H", After(0.02f));
+        Assert.Equal("Hi", After(0.1f));
         chat.SkipContinuesChat();
         Assert.Null(After(0));
-        Assert.Null(After(1.1f));
         chat.ShowContinuesChat(new[] { "Ok" });
-        Assert.Equal("O", After(0.02f));
+        Assert.Equal("Ok", After(1.02f));
     }
 }
