@@ -76,10 +76,10 @@ public class ChatController : MonoBehaviour
 
             // Wait time is the typing time plus the stay time; 20 characters at an interval of
             // 0.05 give 1 second of typing, then 1 more second of display, so 2 seconds.
-            float length = value[i].Length;
-            length *= typewritterEffect.m_characterInterval;
-            length += TimeToStayOnChatWindow;
-            yield return new WaitForSeconds(length);
+            float waitTime = value[i].Length;
+            waitTime *= typewritterEffect.m_characterInterval;
+            waitTime += TimeToStayOnChatWindow;
+            yield return new WaitForSeconds(waitTime);
             // Waits while the window still shows, so that a late hide cannot fall on the next message.
             while (typewritterEffect.gameObject.activeSelf)
             {
